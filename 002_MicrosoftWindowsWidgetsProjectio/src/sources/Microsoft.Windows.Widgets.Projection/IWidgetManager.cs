@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using WinRT;
+using Microsoft.Windows.Widgets.Providers;
+
+namespace ABI.Microsoft.Windows.Widgets.Providers
+{
+    [global::System.Runtime.InteropServices.DynamicInterfaceCastableImplementation]
+    [Guid("71CB10C0-671E-48E3-B995-207940397123")]
+    unsafe interface IWidgetManager : global::Microsoft.Windows.Widgets.Providers.IWidgetManager
+    {
+        public static readonly IntPtr AbiToProjectionVftablePtr;
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_UpdateWidget_0(IntPtr thisPtr, IntPtr widgetUpdateRequestOptions)
+        {
+            try
+            {
+                ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).UpdateWidget(global::ABI.Microsoft.Windows.Widgets.Providers.WidgetUpdateRequestOptions.FromAbi(widgetUpdateRequestOptions));
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_DeleteWidget_4(IntPtr thisPtr, IntPtr widgetId)
+        {
+            try
+            {
+                ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).DeleteWidget(MarshalString.FromAbi(widgetId));
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        void global::Microsoft.Windows.Widgets.Providers.IWidgetManager.UpdateWidget(global::Microsoft.Windows.Widgets.Providers.WidgetUpdateRequestOptions widgetUpdateRequestOptions)
+        {
+            IWidgetManagerMethods.UpdateWidget(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetManager).TypeHandle), widgetUpdateRequestOptions);
+        }
+
+        string[] global::Microsoft.Windows.Widgets.Providers.IWidgetManager.GetWidgetIds()
+        {
+            return IWidgetManagerMethods.GetWidgetIds(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetManager).TypeHandle));
+        }
+
+        global::Microsoft.Windows.Widgets.Providers.WidgetInfo global::Microsoft.Windows.Widgets.Providers.IWidgetManager.GetWidgetInfo(string widgetId)
+        {
+            return IWidgetManagerMethods.GetWidgetInfo(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetManager).TypeHandle), widgetId);
+        }
+
+        global::Microsoft.Windows.Widgets.Providers.WidgetInfo[] global::Microsoft.Windows.Widgets.Providers.IWidgetManager.GetWidgetInfos()
+        {
+            return IWidgetManagerMethods.GetWidgetInfos(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetManager).TypeHandle));
+        }
+
+        void global::Microsoft.Windows.Widgets.Providers.IWidgetManager.DeleteWidget(string widgetId)
+        {
+            IWidgetManagerMethods.DeleteWidget(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetManager).TypeHandle), widgetId);
+        }
+        
+    }
+
+    public static partial class IWidgetManagerMethods
+    {
+        public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetManager.AbiToProjectionVftablePtr;
+    }
+}

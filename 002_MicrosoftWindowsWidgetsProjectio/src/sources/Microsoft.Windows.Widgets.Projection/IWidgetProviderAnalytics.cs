@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using WinRT;
+using Microsoft.Windows.Widgets.Providers;
+
+namespace ABI.Microsoft.Windows.Widgets.Providers
+{
+    [global::System.Runtime.InteropServices.DynamicInterfaceCastableImplementation]
+    [Guid("661985A5-D187-482D-9EEF-6FDA05D21845")]
+    unsafe interface IWidgetProviderAnalytics : global::Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics
+    {
+        public static readonly IntPtr AbiToProjectionVftablePtr;
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_OnAnalyticsInfoReported_0(IntPtr thisPtr, IntPtr args)
+        {
+            try
+            {
+                ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics>(thisPtr).OnAnalyticsInfoReported(global::ABI.Microsoft.Windows.Widgets.Providers.WidgetAnalyticsInfoReportedArgs.FromAbi(args));
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        void global::Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics.OnAnalyticsInfoReported(global::Microsoft.Windows.Widgets.Providers.WidgetAnalyticsInfoReportedArgs args)
+        {
+            IWidgetProviderAnalyticsMethods.OnAnalyticsInfoReported(((IWinRTObject)this).GetObjectReferenceForType(typeof(global::Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics).TypeHandle), args);
+        }
+        
+    }
+
+    public static partial class IWidgetProviderAnalyticsMethods
+    {
+        public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics.AbiToProjectionVftablePtr;
+    }
+}
