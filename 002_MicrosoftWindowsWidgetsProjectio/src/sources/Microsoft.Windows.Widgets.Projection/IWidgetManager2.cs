@@ -38,5 +38,15 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetManager2Methods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetManager2.AbiToProjectionVftablePtr;
+
+        public static unsafe void SendMessageToContent(ObjectReference _obj, string widgetId, string message)
+        {
+            IntPtr __widgetId = MarshalString.FromManaged(widgetId);
+            IntPtr __message = MarshalString.FromManaged(message);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __widgetId, __message);
+            MarshalString.DisposeAbi(__widgetId);
+            MarshalString.DisposeAbi(__message);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }

@@ -59,5 +59,25 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetManager3Methods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetManager3.AbiToProjectionVftablePtr;
+
+        public static unsafe void TryShowAnnouncement(ObjectReference _obj, string widgetId, global::Microsoft.Windows.Widgets.Notifications.WidgetAnnouncement announcement)
+        {
+            IntPtr __widgetId = MarshalString.FromManaged(widgetId);
+            IntPtr __announcement = MarshalInspectable<object>.FromManaged(announcement);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __widgetId, __announcement);
+            MarshalString.DisposeAbi(__widgetId);
+            MarshalInspectable<object>.DisposeAbi(__announcement);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void TryRemoveAnnouncementById(ObjectReference _obj, string widgetId, string announcementId)
+        {
+            IntPtr __widgetId = MarshalString.FromManaged(widgetId);
+            IntPtr __announcementId = MarshalString.FromManaged(announcementId);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>**)_obj.ThisPtr)[7](_obj.ThisPtr, __widgetId, __announcementId);
+            MarshalString.DisposeAbi(__widgetId);
+            MarshalString.DisposeAbi(__announcementId);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }

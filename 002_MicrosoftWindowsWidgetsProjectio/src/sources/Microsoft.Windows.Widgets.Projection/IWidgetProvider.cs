@@ -12,6 +12,17 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetProvider()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetProvider),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_CreateWidget_0,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>)&Do_Abi_DeleteWidget_1,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_OnActionInvoked_2,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_OnWidgetContextChanged_3,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_Activate_4,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_Deactivate_5);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_CreateWidget_0(IntPtr thisPtr, IntPtr widgetContext)
         {
@@ -143,5 +154,55 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetProviderMethods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetProvider.AbiToProjectionVftablePtr;
+
+        public static unsafe void CreateWidget(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetContext widgetContext)
+        {
+            IntPtr __widgetContext = MarshalInspectable<object>.FromManaged(widgetContext);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __widgetContext);
+            MarshalInspectable<object>.DisposeAbi(__widgetContext);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void DeleteWidget(ObjectReference _obj, string widgetId, string customState)
+        {
+            IntPtr __widgetId = MarshalString.FromManaged(widgetId);
+            IntPtr __customState = MarshalString.FromManaged(customState);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>**)_obj.ThisPtr)[7](_obj.ThisPtr, __widgetId, __customState);
+            MarshalString.DisposeAbi(__widgetId);
+            MarshalString.DisposeAbi(__customState);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void OnActionInvoked(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetActionInvokedArgs actionInvokedArgs)
+        {
+            IntPtr __actionInvokedArgs = MarshalInspectable<object>.FromManaged(actionInvokedArgs);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[8](_obj.ThisPtr, __actionInvokedArgs);
+            MarshalInspectable<object>.DisposeAbi(__actionInvokedArgs);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void OnWidgetContextChanged(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetContextChangedArgs contextChangedArgs)
+        {
+            IntPtr __contextChangedArgs = MarshalInspectable<object>.FromManaged(contextChangedArgs);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[9](_obj.ThisPtr, __contextChangedArgs);
+            MarshalInspectable<object>.DisposeAbi(__contextChangedArgs);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void Activate(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetContext widgetContext)
+        {
+            IntPtr __widgetContext = MarshalInspectable<object>.FromManaged(widgetContext);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[10](_obj.ThisPtr, __widgetContext);
+            MarshalInspectable<object>.DisposeAbi(__widgetContext);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
+
+        public static unsafe void Deactivate(ObjectReference _obj, string widgetId)
+        {
+            IntPtr __widgetId = MarshalString.FromManaged(widgetId);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[11](_obj.ThisPtr, __widgetId);
+            MarshalString.DisposeAbi(__widgetId);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }

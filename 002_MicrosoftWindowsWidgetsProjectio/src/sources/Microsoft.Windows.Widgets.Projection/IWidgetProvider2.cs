@@ -12,6 +12,12 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetProvider2()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetProvider2),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_OnCustomizationRequested_0);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_OnCustomizationRequested_0(IntPtr thisPtr, IntPtr customizationRequestedArgs)
         {
@@ -38,5 +44,13 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetProvider2Methods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetProvider2.AbiToProjectionVftablePtr;
+
+        public static unsafe void OnCustomizationRequested(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetCustomizationRequestedArgs customizationRequestedArgs)
+        {
+            IntPtr __customizationRequestedArgs = MarshalInspectable<object>.FromManaged(customizationRequestedArgs);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __customizationRequestedArgs);
+            MarshalInspectable<object>.DisposeAbi(__customizationRequestedArgs);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }

@@ -12,6 +12,12 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetProviderAnalytics()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetProviderAnalytics),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_OnAnalyticsInfoReported_0);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_OnAnalyticsInfoReported_0(IntPtr thisPtr, IntPtr args)
         {
@@ -38,5 +44,13 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetProviderAnalyticsMethods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetProviderAnalytics.AbiToProjectionVftablePtr;
+
+        public static unsafe void OnAnalyticsInfoReported(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetAnalyticsInfoReportedArgs args)
+        {
+            IntPtr __args = MarshalInspectable<object>.FromManaged(args);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __args);
+            MarshalInspectable<object>.DisposeAbi(__args);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }

@@ -12,6 +12,12 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetResourceProvider()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetResourceProvider),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_OnResourceRequested_0);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_OnResourceRequested_0(IntPtr thisPtr, IntPtr args)
         {
@@ -38,5 +44,13 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     public static partial class IWidgetResourceProviderMethods
     {
         public static IntPtr AbiToProjectionVftablePtr => global::ABI.Microsoft.Windows.Widgets.Providers.IWidgetResourceProvider.AbiToProjectionVftablePtr;
+
+        public static unsafe void OnResourceRequested(ObjectReference _obj, global::Microsoft.Windows.Widgets.Providers.WidgetResourceRequestedArgs args)
+        {
+            IntPtr __args = MarshalInspectable<object>.FromManaged(args);
+            int __hr = (*(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>**)_obj.ThisPtr)[6](_obj.ThisPtr, __args);
+            MarshalInspectable<object>.DisposeAbi(__args);
+            ExceptionHelpers.ThrowExceptionForHR(__hr);
+        }
     }
 }
