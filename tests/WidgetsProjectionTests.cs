@@ -54,4 +54,36 @@ public class WidgetsProjectionTests
         Assert.Equal(thrown.Message, caught.Message);
         Assert.Empty(provider.Calls);
     }
+
+    [Fact]
+    public void ProviderCallsEachManagerMethodThroughTheAbi()
+    {
+        var manager = new WidgetManager();
+        object widgets = Host.ComObjectOf(manager);
+        var options = new WidgetUpdateRequestOptions();
+        var weather = new WidgetInfo();
+        var clock = new WidgetInfo();
+        var announcement = new WidgetAnnouncement();
+
+        Assert.Empty(((IWidgetManager)widgets).GetWidgetIds());
+        Assert.Empty(((IWidgetManager)widgets).GetWidgetInfos());
+        manager.Pinned["weather-1"] = weather;
+        manager.Pinned["clock-1"] = clock;
+        ((IWidgetManager)widgets).UpdateWidget(options);
+        Assert.Equal(["weather-1", "clock-1"], ((IWidgetManager)widgets).GetWidgetIds());
+        Assert.Same(clock, ((IWidgetManager)widgets).GetWidgetInfo("clock-1"));
+        Assert.Null(((IWidgetManager)widgets).GetWidgetInfo("news-1"));
+        Assert.Equal([weather, clock], ((IWidgetManager)widgets).GetWidgetInfos());
+        ((IWidgetManager)widgets).DeleteWidget("clock-1");
+        ((IWidgetManager2)widgets).SendMessageToContent("weather-1", "refresh");
+        ((IWidgetManager3)widgets).TryShowAnnouncement("weather-1", announcement);
+        ((IWidgetManager3)widgets).TryRemoveAnnouncementById("weather-1", "storm-warning");
+
+        Assert.Equal(
+            ["GetWidgetIds", "GetWidgetInfos", "UpdateWidget", "GetWidgetIds", "GetWidgetInfo", "GetWidgetInfo", "GetWidgetInfos", "DeleteWidget", "SendMessageToContent", "TryShowAnnouncement", "TryRemoveAnnouncementById"],
+            manager.Calls.Select(call => call.Method));
+        object[][] sent = [[], [], [options], [], ["clock-1"], ["news-1"], [], ["clock-1"], ["weather-1", "refresh"], ["weather-1", announcement], ["weather-1", "storm-warning"]];
+        Assert.Equal(sent, manager.Calls.Select(call => call.Args));
+        Assert.Equal(["weather-1"], manager.Pinned.Keys);
+    }
 }

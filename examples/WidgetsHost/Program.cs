@@ -1,4 +1,5 @@
-// Plays the Widgets host's part: it holds a provider (the app's class below) as a COM object and calls each of its methods through the ABI.
+// Plays the Widgets host's part: it holds a provider (the app's class below) as a COM object and calls each of its methods through the ABI;
+// then the provider's: it holds the host's widget manager (the platform's class below) as a COM object and calls each of its methods through the ABI.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,10 +33,31 @@ catch (ArgumentException e)
     Console.WriteLine($"Deactivate(\"\") refused: {e.GetType().Name} 0x{e.HResult:X8}: {e.Message}");
 }
 
-void Send<T>(Action<T> call) where T : new()
+var manager = new WidgetManager();
+manager.Pinned["weather-1"] = new WidgetInfo();
+manager.Pinned["clock-1"] = new WidgetInfo();
+var widgets = (IWidgetManager)Host.ComObjectOf(manager);
+Send<WidgetUpdateRequestOptions>(widgets.UpdateWidget, manager);
+string[] ids = null;
+Call(manager, () => ids = widgets.GetWidgetIds());
+Console.WriteLine($"  came back: [{string.Join(", ", ids)}]");
+WidgetInfo info = null;
+Call(manager, () => info = widgets.GetWidgetInfo("weather-1"), "weather-1");
+Console.WriteLine($"  came back: the WidgetInfo pinned as weather-1: {info == manager.Pinned["weather-1"]}");
+WidgetInfo[] infos = null;
+Call(manager, () => infos = widgets.GetWidgetInfos());
+Console.WriteLine($"  came back: {infos.Length} WidgetInfo, the pinned ones: {infos.SequenceEqual(manager.Pinned.Values)}");
+Call(manager, () => widgets.DeleteWidget("clock-1"), "clock-1");
+Call(manager, () => ((IWidgetManager2)widgets).SendMessageToContent("weather-1", "refresh"), "weather-1", "refresh");
+var announcement = new WidgetAnnouncement();
+Call(manager, () => ((IWidgetManager3)widgets).TryShowAnnouncement("weather-1", announcement), "weather-1", announcement);
+Call(manager, () => ((IWidgetManager3)widgets).TryRemoveAnnouncementById("weather-1", "storm-warning"), "weather-1", "storm-warning");
+Console.WriteLine($"Pinned now: [{string.Join(", ", manager.Pinned.Keys)}]");
+
+void Send<T>(Action<T> call, Recorder target = null) where T : new()
 {
     var args = new T();
-    Call(provider, () => call(args), args);
+    Call(target ?? provider, () => call(args), args);
 }
 
 static void Call(Recorder target, Action call, params object[] sent)
@@ -106,4 +128,44 @@ public sealed class WidgetProvider : Recorder, IWidgetProvider, IWidgetProvider2
     public void OnResourceRequested(WidgetResourceRequestedArgs args) => Record([args]);
 
     public void OnAnnouncementInvoked(WidgetAnnouncementInvokedArgs args) => Record([args]);
+}
+
+/// <summary>
+/// The Widgets platform's part: the widgets the host pinned, by widget id, and what providers ask of them.
+/// </summary>
+public sealed class WidgetManager : Recorder, IWidgetManager, IWidgetManager2, IWidgetManager3
+{
+    public Dictionary<string, WidgetInfo> Pinned { get; } = new();
+
+    public void UpdateWidget(WidgetUpdateRequestOptions widgetUpdateRequestOptions) => Record([widgetUpdateRequestOptions]);
+
+    public string[] GetWidgetIds()
+    {
+        Record([]);
+        return Pinned.Keys.ToArray();
+    }
+
+    public WidgetInfo GetWidgetInfo(string widgetId)
+    {
+        Record([widgetId]);
+        return Pinned.GetValueOrDefault(widgetId);
+    }
+
+    public WidgetInfo[] GetWidgetInfos()
+    {
+        Record([]);
+        return Pinned.Values.ToArray();
+    }
+
+    public void DeleteWidget(string widgetId)
+    {
+        Record([widgetId]);
+        Pinned.Remove(widgetId);
+    }
+
+    public void SendMessageToContent(string widgetId, string message) => Record([widgetId, message]);
+
+    public void TryShowAnnouncement(string widgetId, WidgetAnnouncement announcement) => Record([widgetId, announcement]);
+
+    public void TryRemoveAnnouncementById(string widgetId, string announcementId) => Record([widgetId, announcementId]);
 }

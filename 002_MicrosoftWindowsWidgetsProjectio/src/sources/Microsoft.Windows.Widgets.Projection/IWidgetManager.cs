@@ -12,12 +12,74 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetManager()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetManager),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_UpdateWidget_0,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, int*, IntPtr*, int>)&Do_Abi_GetWidgetIds_1,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr*, int>)&Do_Abi_GetWidgetInfo_2,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, int*, IntPtr*, int>)&Do_Abi_GetWidgetInfos_3,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, int>)&Do_Abi_DeleteWidget_4);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_UpdateWidget_0(IntPtr thisPtr, IntPtr widgetUpdateRequestOptions)
         {
             try
             {
                 ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).UpdateWidget(global::ABI.Microsoft.Windows.Widgets.Providers.WidgetUpdateRequestOptions.FromAbi(widgetUpdateRequestOptions));
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_GetWidgetIds_1(IntPtr thisPtr, int* __return_valueSize, IntPtr* __return_value)
+        {
+            try
+            {
+                string[] ____return_value__ = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetIds();
+                *__return_valueSize = ____return_value__.Length;
+                *__return_value = MarshalString.FromManagedArray(____return_value__);
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_GetWidgetInfo_2(IntPtr thisPtr, IntPtr widgetId, IntPtr* __return_value)
+        {
+            try
+            {
+                *__return_value = MarshalInspectable<object>.FromManaged(ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetInfo(MarshalString.FromAbi(widgetId)));
+            }
+            catch (Exception __exception__)
+            {
+                ExceptionHelpers.SetErrorInfo(__exception__);
+                return ExceptionHelpers.GetHRForException(__exception__);
+            }
+
+            return 0;
+        }
+
+        [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
+        private static int Do_Abi_GetWidgetInfos_3(IntPtr thisPtr, int* __return_valueSize, IntPtr* __return_value)
+        {
+            try
+            {
+                global::Microsoft.Windows.Widgets.Providers.WidgetInfo[] ____return_value__ = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetInfos();
+                *__return_valueSize = ____return_value__.Length;
+                *__return_value = MarshalInspectable<global::Microsoft.Windows.Widgets.Providers.WidgetInfo>.FromManagedArray(____return_value__);
             }
             catch (Exception __exception__)
             {

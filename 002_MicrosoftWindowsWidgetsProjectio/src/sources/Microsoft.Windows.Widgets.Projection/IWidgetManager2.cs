@@ -12,6 +12,12 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetManager2()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetManager2),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>)&Do_Abi_SendMessageToContent_0);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_SendMessageToContent_0(IntPtr thisPtr, IntPtr widgetId, IntPtr message)
         {

@@ -12,6 +12,13 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
     {
         public static readonly IntPtr AbiToProjectionVftablePtr;
 
+        static IWidgetManager3()
+        {
+            AbiToProjectionVftablePtr = ComWrappersSupport.AllocateVtable(typeof(IWidgetManager3),
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>)&Do_Abi_TryShowAnnouncement_0,
+                (IntPtr)(delegate* unmanaged[Stdcall]<IntPtr, IntPtr, IntPtr, int>)&Do_Abi_TryRemoveAnnouncementById_1);
+        }
+
         [UnmanagedCallersOnly(CallConvs = new Type[] { typeof(CallConvStdcall) })]
         private static int Do_Abi_TryShowAnnouncement_0(IntPtr thisPtr, IntPtr widgetId, IntPtr announcement)
         {
