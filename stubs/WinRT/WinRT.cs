@@ -107,11 +107,11 @@ namespace WinRT
                 {
                     var abi = type.GetInterfaces()
                         .Select(projected => (Interface: projected.Assembly.GetType("ABI." + projected.FullName), Methods: projected.Assembly.GetType("ABI." + projected.FullName + "Methods")))
-                        .Where(abi => abi.Methods != null)
-                        .Select(abi => new ComInterfaceEntry
+                        .Where(found => found.Methods != null)
+                        .Select(found => new ComInterfaceEntry
                         {
-                            IID = abi.Interface.GUID,
-                            Vtable = (IntPtr)abi.Methods.GetProperty("AbiToProjectionVftablePtr").GetValue(null),
+                            IID = found.Interface.GUID,
+                            Vtable = (IntPtr)found.Methods.GetProperty("AbiToProjectionVftablePtr").GetValue(null),
                         })
                         .ToArray();
                     var array = (ComInterfaceEntry*)RuntimeHelpers.AllocateTypeAssociatedMemory(type, abi.Length * sizeof(ComInterfaceEntry));
