@@ -43,9 +43,9 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
         {
             try
             {
-                string[] ____return_value__ = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetIds();
-                *__return_valueSize = ____return_value__.Length;
-                *__return_value = MarshalString.FromManagedArray(____return_value__);
+                string[] __result = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetIds();
+                *__return_valueSize = __result.Length;
+                *__return_value = MarshalString.FromManagedArray(__result);
             }
             catch (Exception __exception__)
             {
@@ -77,9 +77,9 @@ namespace ABI.Microsoft.Windows.Widgets.Providers
         {
             try
             {
-                global::Microsoft.Windows.Widgets.Providers.WidgetInfo[] ____return_value__ = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetInfos();
-                *__return_valueSize = ____return_value__.Length;
-                *__return_value = MarshalInspectable<global::Microsoft.Windows.Widgets.Providers.WidgetInfo>.FromManagedArray(____return_value__);
+                global::Microsoft.Windows.Widgets.Providers.WidgetInfo[] __result = ComWrappersSupport.FindObject<global::Microsoft.Windows.Widgets.Providers.IWidgetManager>(thisPtr).GetWidgetInfos();
+                *__return_valueSize = __result.Length;
+                *__return_value = MarshalInspectable<global::Microsoft.Windows.Widgets.Providers.WidgetInfo>.FromManagedArray(__result);
             }
             catch (Exception __exception__)
             {
